@@ -15,6 +15,7 @@ namespace Lumina_os_b40
         {
             this.FormBorderStyle = FormBorderStyle.None;
             this.WindowState = FormWindowState.Maximized;
+            this.Bounds = Screen.PrimaryScreen.Bounds;
             this.BackColor = Color.FromArgb(15, 15, 20);
             this.TopMost = true;
 

@@ -42,6 +42,9 @@ public class DesktopTests
     [Fact]
     public void BootSplashShowsThenHides() => Run(async form =>
     {
+        // The desktop is laid out on the full screen: taskbar 75 px above the bottom, menu on screen.
+        Assert.Equal(Screen.PrimaryScreen.Bounds.Height - 75, Find(form, "🔶").Parent.Top);
+        Assert.True(Find(form, "🔄 Restart").Parent.Top >= 0);
         Assert.True(form.Controls["Boot"].Visible);
         await Task.Delay(3000);
         Assert.False(form.Controls["Boot"].Visible);
