@@ -66,11 +66,11 @@ namespace Lumina_os_b40
             Button btnWeb = new Button { Text = "🏢", Size = new Size(50, 50), Location = new Point(400, 5), FlatStyle = FlatStyle.Flat, ForeColor = Color.Cyan };
             taskbar.Controls.Add(btnWeb);
 
-            Button btnField = new Button { Text = "⚙️", Size = new Size(50, 50), Location = new Point(460, 5), FlatStyle = FlatStyle.Flat, ForeColor = Color.Gray };
-            taskbar.Controls.Add(btnField);
+            Button btnSettings = new Button { Text = "⚙️", Size = new Size(50, 50), Location = new Point(460, 5), FlatStyle = FlatStyle.Flat, ForeColor = Color.Gray };
+            taskbar.Controls.Add(btnSettings);
 
-            // Logika Pola
-            btnField.Click += (s, ev) =>
+            // Logika Ustawień
+            btnSettings.Click += (s, ev) =>
             {
                 // TopLevel false lets the form live as a child control; each click opens a new
                 // window.
