@@ -74,15 +74,15 @@ namespace Lumina_os_b40
             {
                 // TopLevel false lets the form live as a child control; each click opens a new
                 // window.
-                Form winSets = new Form { TopLevel = false, Size = new Size(400, 400), BackColor = Color.FromArgb(40, 40, 45), FormBorderStyle = FormBorderStyle.None };
-                winSets.Location = new Point((this.Width - winSets.Width) / 2, 150);
+                Form winSettings = new Form { TopLevel = false, Size = new Size(400, 400), BackColor = Color.FromArgb(40, 40, 45), FormBorderStyle = FormBorderStyle.None };
+                winSettings.Location = new Point((this.Width - winSettings.Width) / 2, 150);
                 Label lbl = new Label { Text = "USTAWIENIA b40", Dock = DockStyle.Top, ForeColor = Color.White, Height = 40, TextAlign = ContentAlignment.MiddleCenter };
-                Button b1 = new Button { Text = "Ciemny Granat", Dock = DockStyle.Top, Height = 50, ForeColor = Color.White };
-                b1.Click += (sx, ex) => this.BackColor = Color.FromArgb(10, 20, 40);
-                Button b2 = new Button { Text = "Zamknij", Dock = DockStyle.Bottom, Height = 40, BackColor = Color.DarkRed, ForeColor = Color.White };
-                b2.Click += (sx, ex) => winSets.Close();
-                winSets.Controls.Add(b1); winSets.Controls.Add(lbl); winSets.Controls.Add(b2);
-                this.Controls.Add(winSets); winSets.Show(); winSets.BringToFront();
+                Button btnNavy = new Button { Text = "Ciemny Granat", Dock = DockStyle.Top, Height = 50, ForeColor = Color.White };
+                btnNavy.Click += (sx, ex) => this.BackColor = Color.FromArgb(10, 20, 40);
+                Button btnClose = new Button { Text = "Zamknij", Dock = DockStyle.Bottom, Height = 40, BackColor = Color.DarkRed, ForeColor = Color.White };
+                btnClose.Click += (sx, ex) => winSettings.Close();
+                winSettings.Controls.Add(btnNavy); winSettings.Controls.Add(lbl); winSettings.Controls.Add(btnClose);
+                this.Controls.Add(winSettings); winSettings.Show(); winSettings.BringToFront();
                 startMenu.Visible = false;
             };
 
