@@ -19,7 +19,7 @@ namespace Lumina_os_b40
             this.BackColor = Color.FromArgb(15, 15, 20);
             this.TopMost = true;
 
-            // --- MODU EKRANU STARTOWEGO ---
+            // --- MODUŁ EKRANU STARTOWEGO ---
             Panel bootPanel = new Panel { Dock = DockStyle.Fill, BackColor = Color.Black, Name = "Boot" };
             Label bootLabel = new Label { Text = "LUMINA B40", ForeColor = Color.White, Font = new Font("Segoe UI Light", 35), AutoSize = true };
             bootPanel.Controls.Add(bootLabel);
